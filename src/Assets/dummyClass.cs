@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class dummyClass : MonoBehaviour {
+
+	void Start () {
+	}
+
+	void FixedUpdate () {
+	}
+}
+
+internal class PlaceholderClass {
+}

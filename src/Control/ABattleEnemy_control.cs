@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class MainControl : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void FixedUpdate () {
+	}
+}
