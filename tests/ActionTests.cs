@@ -53,10 +53,7 @@ public class ActionTests
 
 	[Fact]
 	public void BroomRightAndLeftTurnRumiaThatWay () {
-		Play.Restart();
-		Play.Run("click Title_start", "wait 60", "click Map5", "wait 330");
-		Play.WaitUntil(() => ThisGameGlobal.rumiaScene == 1);
-		ThisGameGlobal.rumiaScene = 2;
+		Play.EnterMap(5);
 		ControlRumia.startAction(7);
 		Assert.Equal(-1, ThisGameGlobal.rumia_tf.localScale.x);
 		Assert.True(ThisGameGlobal.rumia_ani.GetBool("isFly"));
@@ -149,8 +146,7 @@ public class ActionTests
 
 	[Fact]
 	public void BurningFirewoodWarmsTheBunapiWhichWalksAndPressesTheSwitch () {
-		Play.Restart();
-		Play.Run("click Title_start", "wait 60", "click Map3", "wait 330");
+		Play.EnterMap(3);
 		// 3-Bまで進める
 		ThisGameGlobal.rumiaScene = 2;
 		ThisGameGlobal.rumia_tf.position = new Vector3(4.8f, -0.9f, 0);

@@ -53,7 +53,9 @@ public class StageTests
 
 		// ランダムなヒント
 		Play.Run("wait 100");
-		Assert.NotEqual(" ", Play.Find("MessageWindowLabel").GetComponent<UILabel>().text);
+		string hint = Play.Find("MessageWindowLabel").GetComponent<UILabel>().text;
+		Assert.NotEqual(" ", hint);
+		Assert.DoesNotContain("スタート", hint);
 
 		// 残り10秒を切ると時計の音
 		Timer_update.latestTime = 10.2f;
@@ -69,6 +71,8 @@ public class StageTests
 		Play.WaitUntil(() => ThisGameGlobal.isGetTresureItems[0]);
 		Play.Run("wait 60");
 		Assert.Equal("赤色の宝石を手に入れました！", Play.Find("MessageWindowLabel").GetComponent<UILabel>().text.Replace("\n", ""));
+		Assert.Equal("TresureItems_0", Play.Find("TresureItemsA").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.True(ThisGameGlobal.isGetTresureItemOnThisMap);
 		GameObject stage = Play.Find("Stage001_B");
 
 		Play.Run("click retryButton", "wait 20");
