@@ -21,7 +21,6 @@ namespace UnityEngine
 
 		/// <summary>What happened, a line each: "level", "log", "play" (object and clip), "error".</summary>
 		public static readonly List<string> events = new List<string>();
-		public static int frameCount;
 
 		public static void RegisterScene (string _name, Action _build) { scenes[_name] = _build; }
 
@@ -41,7 +40,7 @@ namespace UnityEngine
 		/// <summary>Empties the world: objects, pending work, time and events (scene registrations stay).</summary>
 		public static void Reset () {
 			objects.Clear(); behaviours.Clear(); pendingDestroy.Clear(); pendingLoads.Clear(); events.Clear();
-			Time.time = 0; frameCount = 0;
+			Time.time = 0;
 			Input.mouseButtons = new bool[3];
 			Input.mousePosition = Vector3.zero;
 		}
@@ -56,7 +55,6 @@ namespace UnityEngine
 		/// <summary>One FixedUpdate step: Start for new behaviours, FixedUpdate for all, 2D physics,
 		/// then the frame's Destroy calls and level loads.</summary>
 		public static void Step () {
-			frameCount++;
 			Time.time += Time.deltaTime;
 			behaviours.RemoveAll(b => !b);
 			MonoBehaviour[] snapshot = behaviours.ToArray();

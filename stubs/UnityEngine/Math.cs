@@ -7,9 +7,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2 (float _x, float _y) { x = _x; y = _y; }
-		public static Vector2 operator + (Vector2 _a, Vector2 _b) { return new Vector2(_a.x + _b.x, _a.y + _b.y); }
-		public static Vector2 operator - (Vector2 _a, Vector2 _b) { return new Vector2(_a.x - _b.x, _a.y - _b.y); }
-		public static Vector2 operator * (Vector2 _a, float _f) { return new Vector2(_a.x * _f, _a.y * _f); }
 		public static implicit operator Vector3 (Vector2 _v) { return new Vector3(_v.x, _v.y, 0); }
 		public static implicit operator Vector2 (Vector3 _v) { return new Vector2(_v.x, _v.y); }
 		public override string ToString () { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ")"; }
@@ -23,7 +20,6 @@ namespace UnityEngine
 		public static Vector3 Scale (Vector3 _a, Vector3 _b) { return new Vector3(_a.x * _b.x, _a.y * _b.y, _a.z * _b.z); }
 		public static Vector3 operator + (Vector3 _a, Vector3 _b) { return new Vector3(_a.x + _b.x, _a.y + _b.y, _a.z + _b.z); }
 		public static Vector3 operator - (Vector3 _a, Vector3 _b) { return new Vector3(_a.x - _b.x, _a.y - _b.y, _a.z - _b.z); }
-		public override string ToString () { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")"; }
 	}
 
 	public struct Quaternion

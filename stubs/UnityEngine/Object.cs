@@ -21,7 +21,6 @@ namespace UnityEngine
 		public static bool operator != (Object _a, Object _b) { return !(_a == _b); }
 		public override bool Equals (object _other) { return _other is Object o ? this == o : (_other == null && !this); }
 		public override int GetHashCode () { return base.GetHashCode(); }
-		public override string ToString () { return name; }
 
 		// Destroy takes effect at the end of the frame, as in Unity
 		public static void Destroy (Object _obj) { if (_obj) EngineLoop.pendingDestroy.Add(_obj); }
