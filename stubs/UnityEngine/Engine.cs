@@ -14,6 +14,7 @@ namespace UnityEngine
 		internal static List<Object> pendingDestroy = new List<Object>();
 		internal static List<string> pendingLoads = new List<string>();
 		internal static bool buildingPrefab;
+		internal static readonly List<GameObject> templates = new List<GameObject>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		static readonly Dictionary<string, Action> prefabBuilders = new Dictionary<string, Action>();
@@ -35,7 +36,6 @@ namespace UnityEngine
 			try { build(); } finally { buildingPrefab = false; }
 			return prefabs[_path] = templates[before];
 		}
-		internal static readonly List<GameObject> templates = new List<GameObject>();
 
 		/// <summary>Empties the world: objects, pending work, time and events (scene registrations stay).</summary>
 		public static void Reset () {
