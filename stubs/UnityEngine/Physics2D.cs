@@ -10,7 +10,7 @@ namespace UnityEngine
 		public bool isTrigger;
 		internal virtual Vector2 extent { get { return new Vector2(1, 1); } }
 
-		internal bool isLive { get { return this && enabled && gameObject.activeInHierarchy && !gameObject.isTemplate; } }
+		internal bool isLive { get { return this && enabled && gameObject.activeInHierarchy; } }
 		internal void bounds (out Vector2 _min, out Vector2 _max) {
 			Vector3 p = transform.position, s = transform.lossyScale;
 			Vector2 e = extent;
