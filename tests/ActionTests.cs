@@ -95,6 +95,48 @@ public class ActionTests
 		Play.NoErrors();
 	}
 
+	// ステータス表示の子スプライト（数字とゲージ、20 個）を持つ敵
+	[Fact]
+	public void AnEnemyWithItsStatusSpritesStartsAndShowsItsGauge () {
+		Play.EnterMap(4);
+		GameObject enemy = new GameObject("enemyObject1");
+		enemy.AddComponent<SpriteRenderer>();
+		enemy.AddComponent<Animator>();
+		SpriteRenderer[] children = new SpriteRenderer[20];
+		for (int i = 0; i < 20; i++) {
+			GameObject child = new GameObject("status" + i);
+			child.transform.parent = enemy.transform;
+			children[i] = child.AddComponent<SpriteRenderer>();
+		}
+		EnemyUpdate up = enemy.AddComponent<EnemyUpdate>();
+		up.enemyStatus = enemy.AddComponent<EnemyStatus>();
+		Play.Run("wait 10");
+		Play.NoErrors();
+		up.enemyStatus.enemy_ATK = 30;
+		up.displayStatusGaugeATK();
+		Assert.Equal("Status_Gauge_10", children[16].sprite.name);
+	}
+
+	// ダメージの数字は少し上がってから消える
+	[Fact]
+	public void TheDamageNumberRisesBeforeItVanishes () {
+		Play.EnterMap(4);
+		GameObject damage = new GameObject("damageDisplay");
+		for (int i = 0; i < 3; i++) {
+			GameObject digit = new GameObject("damage" + i);
+			digit.transform.parent = damage.transform;
+			digit.AddComponent<SpriteRenderer>();
+		}
+		DamageDisplay_update up = damage.AddComponent<DamageDisplay_update>();
+		Play.Run("wait 1");
+		up.displayStatusValue100(123, 0);
+		Play.Run("wait 20");
+		Assert.True(damage);
+		Assert.True(damage.transform.position.y > 0.1f);
+		Play.WaitUntil(() => damage == null, 500);
+		Play.NoErrors();
+	}
+
 	[Fact]
 	public void IceFreezesTheEnemySoRumiaWalksPast () {
 		Play.EnterMap(4);

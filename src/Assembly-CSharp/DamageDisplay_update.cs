@@ -10,7 +10,7 @@ public class DamageDisplay_update : MonoBehaviour
 
 	//内部変数
 	int displayValue;
-	int displayTime;
+	int displayTime = 100;
 
 	//子供変数
 	SpriteRenderer[] sprParameters = new SpriteRenderer[3];

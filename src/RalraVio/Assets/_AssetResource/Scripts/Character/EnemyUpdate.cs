@@ -15,7 +15,7 @@ public class EnemyUpdate : MonoBehaviour {
 	public int isWalk;
 	private int waitTime;
 	private int waitTimeMove;
-	private SpriteRenderer[] sprParameters = new SpriteRenderer[2];
+	private SpriteRenderer[] sprParameters = new SpriteRenderer[21];
 	private Transform tf_child;
 	private Transform tf_parent;
 	private Transform tf_left;
