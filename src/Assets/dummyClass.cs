@@ -8,6 +8,3 @@ public class dummyClass : MonoBehaviour {
 	void FixedUpdate () {
 	}
 }
-
-internal class PlaceholderClass {
-}
