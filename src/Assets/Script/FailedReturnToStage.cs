@@ -32,7 +32,7 @@ public class FailedReturnToStage : ButtonCommon {
 		GameObject tGameObject = StageControl.getStageGameObject (ThisGameGlobal.rumiaStageNum);
 		GameObject.Destroy (tGameObject);
 		
-		int tInitStageNum = (int)ThisGameGlobal.rumiaStageNum / 10 * 10 ;
+		int tInitStageNum = ThisGameGlobal.rumiaStageNum / 10 * 10 ;
 		Debug.Log ("initStageNum:" + tInitStageNum);
 		
 		Application.LoadLevelAdditive (StageControl.getStageSceneName (tInitStageNum));

@@ -758,7 +758,7 @@ public class Module_ThisGame : MonoBehaviour
     public static void setTransformFromName(string _name, Vector2 _vec)
     {
         Transform tf = getTransformFromName(_name);
-        tf.position = (Vector3)_vec;
+        tf.position = _vec;
 	}
 	
 	
