@@ -89,8 +89,7 @@ public class DashTimer_update : MonoBehaviour {
 			return;
 		
 		//ルーミア被ります。
-		GameObject temp = Module_ThisGame.getGameObjectFromName ("CharacterRumia_Duplicate");
-		temp.SetActive (false);
+		Module_ThisGame.getGameObjectFromName ("CharacterRumia_Duplicate").SetActive (false);
 		ThisGameGlobal.isDash = false;
 		ThisGameGlobal.cantGetItem = false;
 
@@ -120,8 +119,7 @@ public class DashTimer_update : MonoBehaviour {
 		case 17:
 		case 18:
 		case 19:
-			float f1 = scale.x - 0.1f;
-			scale.x = scale.y = f1;
+			scale.x = scale.y = scale.x - 0.1f;
 			tf.localScale = scale;
 			break;
 		case 20:

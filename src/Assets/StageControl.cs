@@ -260,8 +260,7 @@ public class StageControl : MonoBehaviour
 
 	public static void setNextStagePosition( int _nextStageNum )
 	{
-		int nextStageNum = _nextStageNum;
-		GameObject gObj = StageControl.getStageGameObject( nextStageNum );
+		GameObject gObj = StageControl.getStageGameObject( _nextStageNum );
 		Transform tf = gObj.GetComponent<Transform>();
 		tf.localPosition = new Vector2( 9.5f, 0 );
 	}

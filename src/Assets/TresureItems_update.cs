@@ -141,9 +141,7 @@ public class TresureItems_update : MonoBehaviour {
 		string[] strName = new string[]{ "TresureItemsA", "TresureItemsB", "TresureItemsC", "TresureItemsD", "TresureItemsE" };
 
 		for (int i = 0; i < 5; i++) {
-			GameObject temp0 = Module_ThisGame.getGameObjectFromName ( strName[i] );
-			TresureItems_update temp1 = temp0.GetComponent<TresureItems_update> ();
-			temp1.setGraphicsTresureItem ();
+			Module_ThisGame.getGameObjectFromName ( strName[i] ).GetComponent<TresureItems_update> ().setGraphicsTresureItem ();
 		}
 	}
 

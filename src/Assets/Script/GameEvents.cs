@@ -9,9 +9,6 @@ public class GameEvents : MonoBehaviour
     #region ボタン対応
 
     public static void doButtons(string _objectName) {
-        string _switchName = _objectName;
-        _switchName = _switchName.Substring(0, 17);
-
         string _switchTargetName = _objectName.Substring(18, _objectName.Length - 18);
 
         doExecuteMagicCircleButton(_switchTargetName);
@@ -185,8 +182,7 @@ public class GameEvents : MonoBehaviour
     #region 火をつけられた時
     public static void doFireToBox(string _objectName) {
 
-        string _switchName = _objectName;
-        GameObject gObj = Module_ThisGame.getGameObjectFromName(_switchName);
+        GameObject gObj = Module_ThisGame.getGameObjectFromName(_objectName);
         Transform tf = gObj.GetComponent<Transform>();
         tf.position = new Vector2(10, -10);
 
@@ -206,16 +202,14 @@ public class GameEvents : MonoBehaviour
     }
 
     public static void doExecuteFireToMaki_Stage003B_001() {
-        string _switchName = "Stage_Bunapi003B1";
-        GameObject gObj = Module_ThisGame.getGameObjectFromName(_switchName);
+        GameObject gObj = Module_ThisGame.getGameObjectFromName("Stage_Bunapi003B1");
         EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
         ach3Obj.setAnimation("isWalk");
         ach3Obj.moveEventObject(new Vector2(-0.55f, 0));
     }
 
     public static void doExecuteFireToMaki_Stage005C_001() {
-        string _switchName = "Stage_Bunapi005C1";
-        GameObject gObj = Module_ThisGame.getGameObjectFromName(_switchName);
+        GameObject gObj = Module_ThisGame.getGameObjectFromName("Stage_Bunapi005C1");
         EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
         ach3Obj.setAnimation("isWalk");
         ach3Obj.moveEventObject(new Vector2(-1.1f, 0));

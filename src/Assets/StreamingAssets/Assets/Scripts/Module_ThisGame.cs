@@ -62,9 +62,7 @@ public class Module_ThisGame : MonoBehaviour
 	/// <param name="_name"></param>
     public static Transform getTransformFromName(string _name)
     {
-        GameObject go;
-        go = getGameObjectFromName(_name);
-        return go.transform;
+        return getGameObjectFromName(_name).transform;
     }
 	
 	
@@ -291,9 +289,7 @@ public class Module_ThisGame : MonoBehaviour
 		
 
 		// メッセージ開始
-		bool _isSuccess = startMessage(_message, _waiting, _strObjectName);
-		
-		return _isSuccess;
+		return startMessage(_message, _waiting, _strObjectName);
 	}
 	
 	

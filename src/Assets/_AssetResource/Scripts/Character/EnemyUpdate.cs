@@ -103,7 +103,6 @@ public class EnemyUpdate : MonoBehaviour {
 	
 	public void setEnemyGaphics(){
 		Animator aniTmp = gObj.GetComponent<Animator> ();
-		RuntimeAnimatorController rac = aniTmp.runtimeAnimatorController;
 			
 		switch(ThisGameGlobal.enemyId){
 			case 1:
