@@ -3,15 +3,15 @@ using UnityEngine;
 public class EndingScene : MonoBehaviour {
 
 	//個別変数宣言
-	public int updateMessageCount = new int();		//メッセージ最初の間
+	public int updateMessageCount;		//メッセージ最初の間
 	public string displayMessageText = string.Empty;//メッセージ文章
-	public int clickWaitTime = new int();			//クリックした時の待機時間
-	public int eventCount = new int();				//イベント進行度
-	public bool isMessageWaiting = new bool();
-	public int waitTime = new int();
+	public int clickWaitTime;			//クリックした時の待機時間
+	public int eventCount;				//イベント進行度
+	public bool isMessageWaiting;
+	public int waitTime;
 
 	//BGブラックフェードアウト用
-	public int bgBlackUpdateCount = new int();
+	public int bgBlackUpdateCount;
 	public SpriteRenderer bgBlackSpr;
 	public Color bgBlackColor;
 
