@@ -704,7 +704,7 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void changeEnable2StartButton(string _objectName = "retryButton")
 	{
-		RetryButton retryButton = getGameObjectFromName("retryButton").GetComponent<RetryButton>();
+		RetryButton retryButton = getGameObjectFromName(_objectName).GetComponent<RetryButton>();
 		retryButton.changeEnable2StartButton ();
 	}
 	
