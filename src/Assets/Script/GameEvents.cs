@@ -19,8 +19,8 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteMagicCircleButton(string _circleObject) {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName(_circleObject);
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
         sp.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/魔方陣on");
@@ -29,7 +29,7 @@ public class GameEvents : MonoBehaviour
         obj.SetActive(true);
 
         gObj = Module_ThisGame.getGameObjectFromName(_circleObject + "_After");
-        ach3Obj = gObj.GetComponent<EventObject_update>();
+        eventUpScript = gObj.GetComponent<EventObject_update>();
         sp = gObj.GetComponent<SpriteRenderer>();
         sp.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/魔方陣on");
 
@@ -44,8 +44,8 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteStage001B_001() {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName("MagicCircle001_B");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
         sp.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/魔方陣on");
@@ -58,12 +58,12 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteStage003B_001(string _objectName) {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName(_objectName);
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.setAnimation("isSit");
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.setAnimation("isSit");
 
         gObj = Module_ThisGame.getGameObjectFromName("MagicCircle003_B1");
-        ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
 
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
@@ -76,8 +76,8 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteStage003_C1() {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName("MagicCircle003_C");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
 
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
@@ -91,8 +91,8 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteStage002_C1() {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName("MagicCircle002C_C");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
 
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
@@ -107,8 +107,8 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteStage005_A1() {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName("MagicCircle005_A");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
         sp.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/魔方陣on");
@@ -119,8 +119,8 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteStage005_B1() {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName("MagicCircle005_B");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
         sp.sprite = Module_ThisGame.getSpriteFromSigle("Sprites/Stage/魔方陣on");
@@ -131,8 +131,8 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteStage005_C1() {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName("MagicCircle005_C");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
 
 
         SpriteRenderer sp;
@@ -146,12 +146,12 @@ public class GameEvents : MonoBehaviour
     public static void doExecuteStage005C_001(string _objectName) {
 
         GameObject gObj = Module_ThisGame.getGameObjectFromName(_objectName);
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.setAnimation("isSit");
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.setAnimation("isSit");
 
         gObj = Module_ThisGame.getGameObjectFromName("MagicCircle005_C3");
-        ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
 
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
@@ -163,8 +163,8 @@ public class GameEvents : MonoBehaviour
 
     public static void doExecuteStage005C_002(string _objectName) {
         GameObject gObj = Module_ThisGame.getGameObjectFromName("MagicCircle005_C3");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.isContactEnable = 1;
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.isContactEnable = 1;
 
         SpriteRenderer sp;
         sp = gObj.GetComponent<SpriteRenderer>();
@@ -203,16 +203,16 @@ public class GameEvents : MonoBehaviour
 
     public static void doExecuteFireToMaki_Stage003B_001() {
         GameObject gObj = Module_ThisGame.getGameObjectFromName("Stage_Bunapi003B1");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.setAnimation("isWalk");
-        ach3Obj.moveEventObject(new Vector2(-0.55f, 0));
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.setAnimation("isWalk");
+        eventUpScript.moveEventObject(new Vector2(-0.55f, 0));
     }
 
     public static void doExecuteFireToMaki_Stage005C_001() {
         GameObject gObj = Module_ThisGame.getGameObjectFromName("Stage_Bunapi005C1");
-        EventObject_update ach3Obj = gObj.GetComponent<EventObject_update>();
-        ach3Obj.setAnimation("isWalk");
-        ach3Obj.moveEventObject(new Vector2(-1.1f, 0));
+        EventObject_update eventUpScript = gObj.GetComponent<EventObject_update>();
+        eventUpScript.setAnimation("isWalk");
+        eventUpScript.moveEventObject(new Vector2(-1.1f, 0));
     }
 
     public static void doCircles(string _objectName, Transform _tf) {
@@ -221,14 +221,14 @@ public class GameEvents : MonoBehaviour
 
     public static void doExecuteCircle(string _objectName, Transform _tf) {
 
-        string _switchName = _objectName + "_AfterEffect";
-        GameObject gObj = Module_ThisGame.getGameObjectFromName(_switchName);
+        string _effectName = _objectName + "_AfterEffect";
+        GameObject gObj = Module_ThisGame.getGameObjectFromName(_effectName);
         Transform tf = gObj.GetComponent<Transform>();
         Vector2 tmp = tf.position;
         _tf.position = tmp;
 
-        _switchName = _objectName + "_Effect";
-        gObj = Module_ThisGame.getGameObjectFromName(_switchName);
+        _effectName = _objectName + "_Effect";
+        gObj = Module_ThisGame.getGameObjectFromName(_effectName);
         gObj.SetActive(false);
     }
     #endregion
