@@ -422,18 +422,18 @@ public class Module_ThisGame : MonoBehaviour
 		
 		ThisGameGlobal.messageForExplain = false;
 		
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object newGround = Object.Instantiate(GroundPre, _position, Quaternion.identity);
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object newObject = Object.Instantiate(prefab, _position, Quaternion.identity);
 
         ThisGameGlobal.enemyNumberSeq++;
-        newGround.name = "SpeechLabel" + ThisGameGlobal.enemyNumberSeq.ToString();
+        newObject.name = "SpeechLabel" + ThisGameGlobal.enemyNumberSeq.ToString();
 		
 		
 		// オブジェクトグループに追加
         GameObject MessageListGroup = getGameObjectFromName("MessageList");
         Transform MessageListGroupTransform = MessageListGroup.transform;
 		
-        GameObject go = getGameObjectFromName(newGround.name);
+        GameObject go = getGameObjectFromName(newObject.name);
         go.transform.parent = MessageListGroupTransform;
 	
 		go.AddComponent<Orig_TypeWriterEffectSpeech>();
@@ -608,13 +608,13 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void createMagic(Vector3 _pos, bool _useFruit, string _PrefabFile = "Prefabs/magic")
 	{
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object newGround = Object.Instantiate(GroundPre, _pos, Quaternion.identity);
-		newGround.name = "skillMagic";
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object newObject = Object.Instantiate(prefab, _pos, Quaternion.identity);
+		newObject.name = "skillMagic";
 		
 		// 処理外の実を食べた
 		if (_useFruit) {
-			Skill_update sUpdate = getGameObjectFromName(newGround.name).GetComponent<Skill_update>();
+			Skill_update sUpdate = getGameObjectFromName(newObject.name).GetComponent<Skill_update>();
 			sUpdate.isMagicFruit = true;
 		}
 	}
@@ -625,8 +625,8 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void createDamageHit(Vector3 _pos, string _PrefabFile = "Prefabs/effect_hit")
 	{
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object.Instantiate(GroundPre, _pos, Quaternion.identity);
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object.Instantiate(prefab, _pos, Quaternion.identity);
 	}
 	
 	
@@ -635,9 +635,9 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void createAudio(string _PrefabFile = "Prefabs/AudioGroup")
 	{
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object newGround = Object.Instantiate(GroundPre, new Vector3(0, 0, 0), Quaternion.identity);
-		newGround.name = "AudioGroup";
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object newObject = Object.Instantiate(prefab, new Vector3(0, 0, 0), Quaternion.identity);
+		newObject.name = "AudioGroup";
 	}
 	
 	
@@ -646,9 +646,9 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void createSelectReturnToTitle(string _PrefabFile = "Prefabs/Return2TitleS")
 	{
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object newGround = Object.Instantiate(GroundPre, new Vector3(0f, 0.5f, 0), Quaternion.identity);
-		newGround.name = "Return2TitleS";
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object newObject = Object.Instantiate(prefab, new Vector3(0f, 0.5f, 0), Quaternion.identity);
+		newObject.name = "Return2TitleS";
 	}
 	
 	
@@ -657,9 +657,9 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void createFailedToSelectRetry(string _PrefabFile = "Prefabs/TimeUpControl")
 	{
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object newGround = Object.Instantiate(GroundPre, new Vector3(0f, 0.0f, 0), Quaternion.identity);
-		newGround.name = "TimeUpControl";
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object newObject = Object.Instantiate(prefab, new Vector3(0f, 0.0f, 0), Quaternion.identity);
+		newObject.name = "TimeUpControl";
 	}
 	
 	
@@ -668,9 +668,9 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void createDisplayHowToPlay(string _PrefabFile = "Prefabs/HowToPlay")
 	{
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object newGround = Object.Instantiate(GroundPre, new Vector3(0f, 0.0f, -8), Quaternion.identity);
-		newGround.name = "HowToPlay";
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object newObject = Object.Instantiate(prefab, new Vector3(0f, 0.0f, -8), Quaternion.identity);
+		newObject.name = "HowToPlay";
 	}
 	
 	
@@ -679,9 +679,9 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void createFadeInOutBG(string _PrefabFile = "Prefabs/BlackWall")
 	{
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object newGround = Object.Instantiate(GroundPre, new Vector3(0f, 0.0f, -8), Quaternion.identity);
-		newGround.name = "FadeInOutBG";
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object newObject = Object.Instantiate(prefab, new Vector3(0f, 0.0f, -8), Quaternion.identity);
+		newObject.name = "FadeInOutBG";
 	}
 
 	
@@ -690,11 +690,11 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static void createDashTimer(string _PrefabFile = "Prefabs/DashTimer")
 	{
-		GameObject GroundPre = (GameObject)Resources.Load(_PrefabFile);
-		Object newGround = Object.Instantiate(GroundPre, new Vector3(-10f, -10f, -8), Quaternion.identity);
-		newGround.name = "DashTimerUpdate";
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
+		Object newObject = Object.Instantiate(prefab, new Vector3(-10f, -10f, -8), Quaternion.identity);
+		newObject.name = "DashTimerUpdate";
 		
-        Transform tf = getGameObjectFromName(newGround.name).GetComponent<Transform>();
+        Transform tf = getGameObjectFromName(newObject.name).GetComponent<Transform>();
 		tf.position = new Vector2(ThisGameGlobal.rumia_tf.position.x, (ThisGameGlobal.rumia_tf.position.y + 0.5f));
 	}
 

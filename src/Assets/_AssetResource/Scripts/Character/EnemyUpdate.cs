@@ -523,10 +523,10 @@ public class EnemyUpdate : MonoBehaviour {
 		
 		// [1] プレハブを指定する
 		//Prefabデータを取り出し
-		GameObject preab = (GameObject)Resources.Load(_PrefabFile);
+		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
 		
 		// [2] Prefabからインスタンスを生成する
-		Object o = Instantiate(preab, _position, Quaternion.identity );
+		Object o = Instantiate(prefab, _position, Quaternion.identity );
 		
 		
 		//命名規則をつける
