@@ -513,19 +513,19 @@ public class EnemyUpdate : MonoBehaviour {
 	//_flag:イベントフラグ
 	public static void createNewEnemy(string _PrefabFile, Vector2 _position, int _enemyID, string _flag=""){
 		
-		//1   Update enemyId
+		//Update enemyId
 		ThisGameGlobal.enemyId = _enemyID;
 		
-		//2   Update enemyFlagValue
+		//Update enemyFlagValue
 		ThisGameGlobal.enemyFlagValue = _flag;
 		
 		
 		
-		// [1] プレハブを指定する
+		// プレハブを指定する
 		//Prefabデータを取り出し
 		GameObject prefab = (GameObject)Resources.Load(_PrefabFile);
 		
-		// [2] Prefabからインスタンスを生成する
+		// Prefabからインスタンスを生成する
 		Object o = Instantiate(prefab, _position, Quaternion.identity );
 		
 		
