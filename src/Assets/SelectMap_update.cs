@@ -39,7 +39,8 @@ public class SelectMap_update : MonoBehaviour
 	// Update is called once per frame
 	void FixedUpdate ()
 	{
-		if( ThisGameGlobal.isMouseSelection == false )
+		//マップが決定したら、どのテレビももう反応しないよ！
+		if( ThisGameGlobal.isMouseSelection == false && ThisGameGlobal.rumiaScene == 0 )
 		{
 			if( ThisGameGlobal.collid2d && ThisGameGlobal.collid2d.gameObject == this.gObj && this.isSelect == 0 )
 			{
