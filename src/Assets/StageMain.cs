@@ -374,6 +374,7 @@ public class StageMain : MonoBehaviour {
 		case 3:
 			ans = "ルーミアのおこづかいは50シリングです。";
 			break;
+		case 4:
 		case 5:
 			ans = "ルーミアの好きなものは、おかあさんの作ってくれるキャロットパイです。";
 			break;
