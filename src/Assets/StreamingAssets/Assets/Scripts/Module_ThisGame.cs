@@ -284,12 +284,14 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static bool startMessageMuteSE(string _message = "message", bool _waiting = false, string _strObjectName = "MessageWindowLabel")
 	{
-		// 一文字毎のSE再生をオフ、通常はオンの状態に戻る
-		ThisGameGlobal.muteMessageSE = true;
-		
-
 		// メッセージ開始
-		return startMessage(_message, _waiting, _strObjectName);
+		if(!startMessage(_message, _waiting, _strObjectName)){
+			return false;
+		}
+		
+		// 一文字毎のSE再生をオフ、通常はオンの状態に戻る（開始できた時だけ）
+		ThisGameGlobal.muteMessageSE = true;
+		return true;
 	}
 	
 	
@@ -357,14 +359,16 @@ public class Module_ThisGame : MonoBehaviour
 	/// </summary>
 	public static bool startPowerMessageMuteSE(string _message = "message",int _charsPerSecond = 120, string _strObjectName = "MessageWindowLabel")
 	{
-		// 一文字毎のSE、高速送り設定
-		ThisGameGlobal.muteMessageSE = true;
 		ThisGameGlobal.messageForExplain = true;
 
 
 		// メッセージ開始
-		startPowerMessage(_message, _charsPerSecond, _strObjectName);
+		if(!startPowerMessage(_message, _charsPerSecond, _strObjectName)){
+			return false;
+		}
 		
+		// 一文字毎のSE、高速送り設定（開始できた時だけ）
+		ThisGameGlobal.muteMessageSE = true;
 		return true;
 	}
 
