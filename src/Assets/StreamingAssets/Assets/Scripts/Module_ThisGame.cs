@@ -395,9 +395,8 @@ public class Module_ThisGame : MonoBehaviour
 		// コンポーネント追加
 		messageObj.AddComponent<Orig_TypeWriterEffect>();
 		
-		// 直接プロパティに入力
-		Orig_TypeWriterEffect label = messageObj.GetComponent<Orig_TypeWriterEffect>();
-		label.charsPerSecond = 70;
+		// 文字送り速度（コンポーネントは開始時にここから読む）
+		ThisGameGlobal.charsPerSecond = 70;
 		
 		ThisGameGlobal.mOrigTypeWriterEffectMsg = _message;
 		return true;
