@@ -587,7 +587,6 @@ public class Module_ThisGame : MonoBehaviour
 		for (int s = 0; s < _str.Length; s++) 
 		{
 		    //文字列から一文字切り取る
-			width++;
 		    char ch = _str[s];
 		    //一文字が「改行」だったら
 		    if (ch == '\n'){
@@ -595,6 +594,9 @@ public class Module_ThisGame : MonoBehaviour
 					maxWidth = width;
 				}
 				width = 0;
+			}
+			else{
+				width++;
 			}
 		}
 		
